@@ -2,7 +2,6 @@ using UnityEngine;
 using GooglePlayGames;
 using GooglePlayGames.BasicApi;
 using UnityEngine.SocialPlatforms;
-using GoogleMobileAds.Api;
 using System;
 using UnityEngine.UI;
 using Soomla.Store;
