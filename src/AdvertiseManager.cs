@@ -21,6 +21,7 @@ public class AdvertiseManager : MonoBehaviour {
 	void OnGUI()
 	{
 		if (GUI.Button (new Rect (10, 10, 120, 40), "Admob Ad")) {
+			Soomla.Store.Example.ExampleWindow.instance.ShowInterstitial();
 		}
 		if (GUI.Button (new Rect (10, 60, 120, 40), "Chartboost Ad")) {
 			ChartboostSDK.CBExternal.showInterstitial(CBLocation.Default);
