@@ -28,7 +28,7 @@ namespace UnityEngine
 
 		public static void Reset()
 		{
-			Objects.Clear(); Scenes.Clear(); GuiButtons.Clear(); Keys.Clear(); invokes.Clear(); routines.Clear();
+			Objects.ToList().ForEach(o => o.Destroy()); Scenes.Clear(); GuiButtons.Clear(); Keys.Clear(); invokes.Clear(); routines.Clear();
 			Physics.contacts.Clear(); PlayerPrefs.prefs.Clear();
 			Quit = MouseDown = MouseUp = AudioListener.pause = false;
 			pending = null; time = 0; Time.timeScale = AudioListener.volume = 1;
