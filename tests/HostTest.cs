@@ -60,11 +60,12 @@ public abstract class HostTest
 	protected static MyAdmob Ads => Find("ExampleWindow").GetComponent<MyAdmob>();
 	protected static void StopCars() => Find("CarGenerate").GetComponent<CarGenerate>().enabled = false;
 
-	protected string Submit(string link)
+	protected void Submit(string link)
 	{
 		var icon = Path.GetTempFileName();
 		File.WriteAllBytes(icon, new byte[] { 1, 2, 3 });
 		Menu();
-		return Run("type LinkToGame " + link, "type LinkToIcon file://" + icon, "type Description A fine game", "click Submit");
+		Run("type LinkToGame " + link, "type LinkToIcon file://" + icon, "type Description A fine game", "click Submit");
+		File.Delete(icon);
 	}
 }

@@ -60,6 +60,8 @@ public class RunTests : HostTest
 		Assert.Equal(-1, Player.position.x);
 		Run("click Right", "wait 1", "click Right", "wait 1", "click Right", "wait 1");
 		Assert.Equal(1, Player.position.x);
+		Run("click Left", "wait 1");
+		Assert.Equal(0, Player.position.x);
 	}
 
 	[Fact]
@@ -179,13 +181,14 @@ public class RunTests : HostTest
 	public void RoadsAndCarsAreMovedAheadAndCarsDriveTowardTheCar()
 	{
 		Drive();
-		Run("click Right", "wait 5");
-		float z = Player.position.z;
-		Assert.True(Find("RoadOne").transform.position.z > z && Find("RoadTwo").transform.position.z > -49);
-		var car = Engine.Objects.First(o => o.name == "car" && o.transform.position.z > z);
+		Run("click Right", "wait 1.5");
+		var car = Engine.Objects.First(o => o.name == "car" && o.transform.position.z > Player.position.z + 80);
 		float carZ = car.transform.position.z;
 		Run("wait 0.5");
 		Assert.Equal(carZ - 2, car.transform.position.z, 2);
+		Run("wait 5.5");
+		Assert.Contains(Engine.Objects, o => o.name == "car" && o.transform.position.z > Player.position.z + 80);
+		Assert.True(Find("RoadOne").transform.position.z > Player.position.z && Find("RoadTwo").transform.position.z > Player.position.z);
 		Find("player").GetComponent<RoadGenerate>().enabled = false;
 		Assert.Contains("scene Restart", Run("wait 20"));
 		Assert.Equal(3, Game.lifeLine);
