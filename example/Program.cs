@@ -176,8 +176,8 @@ public static class Program
 		var game = player.AddComponent<PlayerObjController>();
 		game.player = player.transform;
 		game.uiCam = camera;
-		game.power = Box("power", 0, 0.5f, 100, new Vector3(0.8f, 1, 1), "power");
-		game.flagOne = Make("flag", 0, 0, 300);
+		game.power = Box("power", -1, 0.5f, 100, new Vector3(0.8f, 1, 1), "power");
+		game.flagOne = Make("flag", 0, 0, 500);
 		game.Sleep = Make("Sleep");
 		game.TimeLeftOne = Add<Text>("TimeLeft");
 		game.levelOne = Add<Text>("Level");

@@ -128,9 +128,7 @@ public class RunTests : HostTest
 	public void TimeOutShowsGameOverAndEndsThreeSecondsLater()
 	{
 		Drive();
-		StopCars();
-		Find("flag").transform.position = new Vector3(0, 0, 10000);
-		Run("wait 29.4");
+		Run("click Right", "wait 29.4");
 		Assert.False(Find("GameOver").activeSelf);
 		Run("wait 0.2");
 		Assert.True(Find("GameOver").activeSelf);
