@@ -83,7 +83,7 @@ namespace UnityEngine
 
 		internal static void Later(MonoBehaviour owner, string method, float delay) => invokes.Add((owner, method, time + delay));
 
-		internal static void Start(MonoBehaviour owner, IEnumerator routine)
+		internal static void StartCoroutine(MonoBehaviour owner, IEnumerator routine)
 		{
 			if (routine.MoveNext()) routines.Add((owner, routine));
 		}
@@ -214,7 +214,7 @@ namespace UnityEngine
 	public class MonoBehaviour : Behaviour
 	{
 		public void Invoke(string methodName, float time) => Engine.Later(this, methodName, time);
-		public void StartCoroutine(IEnumerator routine) => Engine.Start(this, routine);
+		public void StartCoroutine(IEnumerator routine) => Engine.StartCoroutine(this, routine);
 	}
 
 	public class Transform : Component
