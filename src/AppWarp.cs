@@ -28,12 +28,12 @@ public class AppWarp : MonoBehaviour {
 		ScoreBoardService scoreBoardService = App42API.BuildScoreBoardService ();
 		App42Log.SetDebug(true);
 		// Each field is stored as a user name. Scores 3, 2 and 1 make the top-ranked entries come
-		// back as link, icon, description.
-		scoreBoardService.SaveUserScore (gameName, linkToGame, 3, new UnityCallBack2 ());
-		scoreBoardService.SaveUserScore (gameName, linkToIcon, 2, new UnityCallBack2 ());
-		scoreBoardService.SaveUserScore (gameName, description,1, new UnityCallBack2 ());
-
-		LoadLeaderBoard ();
+		// back as link, icon, description. The saves run on their own; the callback reads the board
+		// once all three are saved.
+		UnityCallBack2 callBack = new UnityCallBack2 ();
+		scoreBoardService.SaveUserScore (gameName, linkToGame, 3, callBack);
+		scoreBoardService.SaveUserScore (gameName, linkToIcon, 2, callBack);
+		scoreBoardService.SaveUserScore (gameName, description,1, callBack);
 	}
 
 	public void LoadLeaderBoard ()
@@ -56,10 +56,13 @@ public class AppWarp : MonoBehaviour {
 	}
 }
 public class UnityCallBack2 : AppWarp,App42CallBack {
+	int saved;
 	public UnityCallBack2() {
 	}
 	public void OnSuccess(object response)
 	{
+		if (System.Threading.Interlocked.Increment (ref saved) == 3)
+			LoadLeaderBoard ();
 	}
 	public void OnException(System.Exception e)
 	{

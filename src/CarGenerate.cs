@@ -44,7 +44,7 @@ public class CarGenerate : MonoBehaviour {
 		}
 
 	}
-	void OnCollitonEnter(Collision col)
+	void OnCollisionEnter(Collision col)
 	{
 
 

@@ -98,7 +98,7 @@ public class PlayerObjController : MonoBehaviour {
 
 		if(Input.GetKeyDown(KeyCode.Escape))
 		{
-			Application.LoadLevel("menu");
+			home();
 		}
 		if(transform.position.y < -3)
 		{
@@ -154,7 +154,6 @@ public class PlayerObjController : MonoBehaviour {
 			if(levelNumber > 3)
 			{
 				speed = 16.3f;
-				transform.Translate(Vector3.forward * Time.deltaTime * speed );
 			}
 		}
 	}
@@ -244,6 +243,7 @@ public class PlayerObjController : MonoBehaviour {
 	public void home()
 	{
 		AudioListener.pause = false;
+		Time.timeScale= 1.0f;
 			Application.LoadLevel("menu");	
 	}
 	

@@ -37,7 +37,7 @@ public class RunTests : HostTest
 		Game.levelNumber = 4;
 		z = Player.position.z;
 		Run("wait 1");
-		Assert.InRange(Player.position.z - z, 32, 33.5);
+		Assert.InRange(Player.position.z - z, 16.2, 16.4);
 	}
 
 	[Fact]
@@ -170,9 +170,12 @@ public class RunTests : HostTest
 		Run("click PlayPause");
 		Assert.Equal("pause", Find("PlayPause").GetComponent<Image>().sprite.name);
 		Assert.True(Time.timeScale == 1 && !AudioListener.pause);
+		Run("click PlayPause");
 		Assert.Contains("scene menu", Run("click Home"));
-		Run("click PlayAgain");
+		Assert.True(Time.timeScale == 1 && !AudioListener.pause);
+		Run("click PlayAgain", "click PlayPause");
 		Assert.Contains("scene menu", Run("key Escape"));
+		Assert.True(Time.timeScale == 1 && !AudioListener.pause);
 	}
 
 	[Fact]
