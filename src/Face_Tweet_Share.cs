@@ -21,11 +21,11 @@ public class Face_Tweet_Share : MonoBehaviour {
 		if(Input.GetMouseButtonDown(0))
 		{
 			GameObject lastHit  = null;
-			Ray Raycast = Camera.main.ScreenPointToRay (Input.mousePosition);
-			RaycastHit RaycastHit;
-			if (Physics.Raycast(Raycast, out RaycastHit, Mathf.Infinity))
+			Ray ray = Camera.main.ScreenPointToRay (Input.mousePosition);
+			RaycastHit hit;
+			if (Physics.Raycast(ray, out hit, Mathf.Infinity))
 			{
-				lastHit = RaycastHit.collider.gameObject;
+				lastHit = hit.collider.gameObject;
 			}
 			if(lastHit != null)
 			{
