@@ -27,12 +27,12 @@ public class NotificationManager : MonoBehaviour {
 	
 	}
 	public void OnInformationFetched(){
-		StartCoroutine (DwnloadMyTexture ());
+		StartCoroutine (DownloadMyTexture ());
 	}
 	/// <summary>
 	/// The notice appears only after the icon download ends, so icon and text show together.
 	/// </summary>
-	IEnumerator DwnloadMyTexture()
+	IEnumerator DownloadMyTexture()
 	{
 		WWW www = new WWW(linkToIcon);
 		while(!www.isDone){
